@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class Script_on : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+    void Update()
+    {
+
+    }
+}

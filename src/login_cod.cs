@@ -1,0 +1,64 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+using y3;
+using System.Text;
+using System.Security.Cryptography;
+public class login_cod : MonoBehaviour
+{
+    public InputField cod;
+    public  string  lev;
+    string url="https://www.kidsquiz.example/sms/logincod.php?information=";
+    string number_;
+    public GameObject  loading;
+    
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+   public  void logincod()
+    {
+          int num_cod = PlayerPrefs.GetInt("numrnd");
+            if(cod.text==num_cod.ToString())
+                {
+                    loading.SetActive(true);
+                    number_ = PlayerPrefs.GetString("number");
+                    
+
+                    SceneManager.LoadScene(lev);
+                    loading.SetActive(false);
+                }
+
+    }
+    IEnumerator send_information(string  cod,string  number)
+    {
+        string temp = url + cod+";"+number+";";
+        
+        WWW www = new WWW(temp);
+        yield return www;
+        if (www.text == "ha")
+        {
+            SceneManager.LoadScene(lev);
+            loading.SetActive(false);
+        }
+        else
+        {
+            
+            StartCoroutine(del_nosend());
+          loading.SetActive(false);
+        }
+
+        
+    }
+    IEnumerator del_nosend()
+    {
+        yield return new WaitForSeconds(3);
+       
+    }
+   
+    
+
+}

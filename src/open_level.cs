@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class open_level : MonoBehaviour
+{
+    public void pay_load()
+    {
+        
+    }
+}
