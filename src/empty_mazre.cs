@@ -38,8 +38,8 @@ public class empty_mazre : MonoBehaviour
         abpash.coli = 0;
         abpash.count_ = 0;
 
-        q1_1.coli = 0;
-        q1_1.count_ = 0;
+        q1_m.coli = 0;
+        q1_m.count_ = 0;
 
         adad_show.count_ = 0;
 

@@ -1,0 +1,4 @@
+// Stand-in for the namespace y3, which login_cod imports and calls nothing from: declared, empty.
+namespace y3
+{
+}
