@@ -1,0 +1,116 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+// The engine stand-in is one static world: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Builds what a scene would hold and plays it as a child would. Each test starts from a fresh
+// world: an empty scene, empty prefs, a fresh server, and the scripts' statics as at start-up.
+public class World : IDisposable
+{
+    const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic;
+
+    public World()
+    {
+        Engine.Reset();
+        foreach (var type in typeof(q1_m).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
+        {
+            foreach (var f in type.GetFields(all | BindingFlags.Static).Where(f => !f.IsLiteral && !f.IsInitOnly))
+                f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+            type.TypeInitializer?.Invoke(null, null);
+        }
+        var camera = new GameObject("camera") { tag = "MainCamera" }.AddComponent<Camera>();
+        camera.transform.position = new Vector3(0, 0, -10);
+    }
+
+    // A script's exception that nothing catches fails the test.
+    public void Dispose() => Assert.Empty(Engine.errors);
+
+    // A script on a new object at (x, y), its empty fields filled as the Inspector would: each sound
+    // with a clip of a second, each other component on an object of the field's name, each object
+    // hidden.
+    public static T add<T>(float x = 0, float y = 0, GameObject on = null) where T : Component
+    {
+        on ??= new GameObject(typeof(T).Name);
+        var script = (T)component(on, typeof(T));
+        script.transform.position = new Vector3(x, y);
+        foreach (var f in typeof(T).GetFields(all | BindingFlags.Instance | BindingFlags.DeclaredOnly)
+                     .Where(f => f.IsPublic || f.IsDefined(typeof(SerializeField))))
+        {
+            if (f.FieldType == typeof(GameObject[]) && f.GetValue(script) is GameObject[] list)
+                for (int i = 0; i < list.Length; i++) list[i] ??= hidden(f.Name + i);
+            if (f.GetValue(script) != null) continue;
+            if (f.FieldType == typeof(GameObject)) f.SetValue(script, hidden(f.Name));
+            else if (f.FieldType == typeof(Material)) f.SetValue(script, new Material());
+            else if (typeof(Component).IsAssignableFrom(f.FieldType) && !typeof(MonoBehaviour).IsAssignableFrom(f.FieldType))
+                f.SetValue(script, component(new GameObject(f.Name), f.FieldType));
+        }
+        return script;
+    }
+
+    static Component component(GameObject go, Type type)
+    {
+        var c = type == typeof(Transform) ? go.transform
+            : (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(go, null);
+        if (c is AudioSource sound) sound.clip = new AudioClip(1);
+        return c;
+    }
+
+    public static GameObject hidden(string name)
+    {
+        var go = new GameObject(name);
+        go.SetActive(false);
+        return go;
+    }
+
+    public static GameObject thing(string name, float x = 0, float y = 0, string tag = "Untagged")
+    {
+        var go = new GameObject(name) { tag = tag };
+        go.transform.position = new Vector3(x, y);
+        go.AddComponent<BoxCollider2D>();
+        return go;
+    }
+
+    public static T collide<T>(T c) where T : Component
+    {
+        c.gameObject.AddComponent<BoxCollider2D>();
+        return c;
+    }
+
+    public static T copy<T>(T original, float x, float y) where T : Component => Object.Instantiate(original, new Vector3(x, y), Quaternion.identity);
+
+    public static void set(object script, string field, object value) =>
+        script.GetType().GetField(field, all | BindingFlags.Instance).SetValue(script, value);
+
+    public static Vector3 screen(Vector3 world) => Camera.main.WorldToScreenPoint(world);
+
+    public static void tap(Component c) => tap(c.transform.position);
+    public static void tap(Vector3 at)
+    {
+        Engine.Press(screen(at));
+        Engine.Step();
+        Engine.Release();
+        Engine.Step();
+    }
+
+    // Press on the item, drag it onto the point, hold there a few frames, release.
+    public static void drop(Component item, Vector3 at)
+    {
+        Engine.Press(screen(item.transform.position));
+        Engine.Step();
+        Engine.Move(screen(at));
+        Engine.Run(0.1f);
+        Engine.Release();
+        Engine.Step();
+    }
+
+    public static int count(string name) => Engine.objects.Count(o => o.name == name);
+
+    public static string state(Animator anim) =>
+        new[] { "walk", "idel", "speaking", "speak", "boobihapy", "ghaychee_chedan", "ghaychee_idel" }
+            .FirstOrDefault(s => anim.GetCurrentAnimatorStateInfo(0).IsName(s));
+}
