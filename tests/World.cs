@@ -32,7 +32,7 @@ public class World : IDisposable
 
     // A script on a new object at (x, y), its empty fields filled as the Inspector would: each sound
     // with a clip of a second, each other component on an object of the field's name, each object
-    // hidden.
+    // hidden, each list of objects three long.
     public static T add<T>(float x = 0, float y = 0, GameObject on = null) where T : Component
     {
         on ??= new GameObject(typeof(T).Name);
@@ -41,7 +41,8 @@ public class World : IDisposable
         foreach (var f in typeof(T).GetFields(all | BindingFlags.Instance | BindingFlags.DeclaredOnly)
                      .Where(f => f.IsPublic || f.IsDefined(typeof(SerializeField))))
         {
-            if (f.FieldType == typeof(GameObject[]) && f.GetValue(script) is GameObject[] list)
+            if (f.FieldType == typeof(GameObject[]) && f.GetValue(script) == null) f.SetValue(script, new GameObject[3]);
+            if (f.GetValue(script) is GameObject[] list)
                 for (int i = 0; i < list.Length; i++) list[i] ??= hidden(f.Name + i);
             if (f.GetValue(script) != null) continue;
             if (f.FieldType == typeof(GameObject)) f.SetValue(script, hidden(f.Name));
