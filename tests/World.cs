@@ -9,20 +9,21 @@ using Object = UnityEngine.Object;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Builds what a scene would hold and plays it as a child would. Each test starts from a fresh
-// world: an empty scene, empty prefs, a fresh server, and the scripts' statics as at start-up.
+// world: an empty scene, empty prefs, a fresh server, and the scripts' static numbers as at start-up.
 public class World : IDisposable
 {
     const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic;
 
+    // The scripts' static numbers and strings as the game starts.
+    static readonly (FieldInfo, object)[] start_up = typeof(q1_m).Assembly.GetTypes()
+        .SelectMany(t => t.GetFields(all | BindingFlags.Static))
+        .Where(f => !f.IsLiteral && !f.IsInitOnly && (f.FieldType.IsValueType || f.FieldType == typeof(string)))
+        .Select(f => (f, f.GetValue(null))).ToArray();
+
     public World()
     {
         Engine.Reset();
-        foreach (var type in typeof(q1_m).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
-        {
-            foreach (var f in type.GetFields(all | BindingFlags.Static).Where(f => !f.IsLiteral && !f.IsInitOnly))
-                f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-            type.TypeInitializer?.Invoke(null, null);
-        }
+        foreach (var (field, value) in start_up) field.SetValue(null, value);
         var camera = new GameObject("camera") { tag = "MainCamera" }.AddComponent<Camera>();
         camera.transform.position = new Vector3(0, 0, -10);
     }
@@ -68,6 +69,8 @@ public class World : IDisposable
         return go;
     }
 
+    public static GameObject[] hiddens(int n) => Enumerable.Range(0, n).Select(i => hidden("hidden" + i)).ToArray();
+
     public static GameObject thing(string name, float x = 0, float y = 0, string tag = "Untagged")
     {
         var go = new GameObject(name) { tag = tag };
@@ -111,7 +114,5 @@ public class World : IDisposable
 
     public static int count(string name) => Engine.objects.Count(o => o.name == name);
 
-    public static string state(Animator anim) =>
-        new[] { "walk", "idel", "speaking", "speak", "boobihapy", "ghaychee_chedan", "ghaychee_idel" }
-            .FirstOrDefault(s => anim.GetCurrentAnimatorStateInfo(0).IsName(s));
+    public static bool playing(Animator anim, string state) => anim.GetCurrentAnimatorStateInfo(0).IsName(state);
 }
