@@ -105,8 +105,7 @@ public class EffectTests : World
         Assert.Equal(90 * Engine.time, turn.transform.eulerAngles.z, 1);
         Assert.True(sun == null);
 
-        Engine.Press(screen(drag.transform.position));
-        Engine.Step();
+        press(drag.transform.position);
         Assert.True(drag.sound_drop.isPlaying);
         Engine.Move(screen(new Vector3(1, 2)));
         Engine.Step();

@@ -78,7 +78,7 @@ public class MenuTests : World
         World.set(down, "isdownbuton", true);
         var up = add<scrolmove>();
         World.set(up, "scrolrectscript", list);
-        Engine.Press(screen(new Vector3(0, 0)));
+        press(new Vector3(0, 0));
         down.presed();
         Engine.Run(10 / 60f);
         Assert.Equal(0.4f, list.scrolrect.horizontalNormalizedPosition, 3);
@@ -86,7 +86,7 @@ public class MenuTests : World
         Engine.Release();
         Engine.Run(0.5f);
         Assert.Equal(0.4f, list.scrolrect.horizontalNormalizedPosition, 3);
-        Engine.Press(screen(new Vector3(0, 0)));
+        press(new Vector3(0, 0));
         up.presed();
         Engine.Run(65 / 60f);
         Assert.True(list.scrolrect.horizontalNormalizedPosition > 1);

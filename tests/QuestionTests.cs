@@ -11,13 +11,20 @@ public class QuestionTests : World
     // n copies of a dragged item, filled as the Inspector would, whose target b1 is tagged "sheep".
     static T[] line_up<T>(int n, Action<T> inspector) where T : Component
     {
-        var first = collide(add<T>(-6, -3));
-        add<dragdrop_>(on: first.gameObject);
-        first.gameObject.AddComponent<SpriteRenderer>();
+        var first = draggable<T>();
         set(first, "b1", thing("b1", target.x, target.y, "sheep"));
         set(first, "name_", "sheep");
         inspector(first);
         return Enumerable.Range(0, n).Select(i => i == 0 ? first : copy(first, -6 + 2 * i, -3)).ToArray();
+    }
+
+    // A script on an item that the finger drags, at (-6, -3).
+    static T draggable<T>() where T : Component
+    {
+        var item = collide(add<T>(-6, -3));
+        add<dragdrop_>(on: item.gameObject);
+        item.gameObject.AddComponent<SpriteRenderer>();
+        return item;
     }
 
     static float alpha(GameObject go) => go.GetComponent<Renderer>().material.color.a;
@@ -32,8 +39,7 @@ public class QuestionTests : World
         Engine.Step();
 
         // Held on the target, nothing counts; only the release does.
-        Engine.Press(screen(items[0].transform.position));
-        Engine.Step();
+        press(items[0].transform.position);
         Engine.Move(screen(target));
         Engine.Run(0.5f);
         Assert.False(items[0].n1.isPlaying);
@@ -166,8 +172,7 @@ public class QuestionTests : World
     [Fact]
     public void J18_cleaning_and_shearing()
     {
-        var tool = collide(add<clean_>(-6, -3));
-        add<dragdrop_>(on: tool.gameObject);
+        var tool = draggable<clean_>();
         (tool.name_, tool.lev_soal) = ("ghachee", "end");
         foreach (var g in new[] { tool.khalee, tool.khalee_2, tool.khalee_3, tool.brush_ }) g.AddComponent<SpriteRenderer>();
         var wool = add<move_pashm>(on: tool.pashm_mos);
@@ -176,8 +181,7 @@ public class QuestionTests : World
         var zones = new[] { thing("mos", -2, 2, "mos"), thing("mostatil", 2, 2, "mostatil"), thing("circle", 6, 2, "circle") };
         Engine.Step();
 
-        Engine.Press(screen(tool.transform.position));
-        Engine.Step();
+        press(tool.transform.position);
         Assert.True(playing(tool.anim_gh, "ghaychee_chedan"));
         rub(zones[0], 6);
         Assert.Equal(0.1f, alpha(tool.khalee));
@@ -207,9 +211,7 @@ public class QuestionTests : World
     [Fact]
     public void J19_feeding()
     {
-        var food = collide(add<khorak_>(-6, -3));
-        add<dragdrop_>(on: food.gameObject);
-        food.gameObject.AddComponent<SpriteRenderer>();
+        var food = draggable<khorak_>();
         var mouths = new[] { "mos", "mostatil", "circle" }.Select((tag, i) => thing(tag, -2 + 4 * i, 2, tag)).ToArray();
         (food.colis_mos, food.colis_mostatil, food.colis_circle) = (mouths[0], mouths[1], mouths[2]);
         Engine.Step();
@@ -231,15 +233,13 @@ public class QuestionTests : World
     [Fact]
     public void J20_watering()
     {
-        var can = collide(add<abpash>(-6, -3));
-        add<dragdrop_>(on: can.gameObject);
+        var can = draggable<abpash>();
         (can.name_, can.tedad, can.lev_soal) = ("plant", 2, "end");
         var water = add<colisionab>(on: can.gameObject);
         water.name_ = "plant";
         var plant = thing("plant", 2, 2, "plant");
         Engine.Step();
-        Engine.Press(screen(can.transform.position));
-        Engine.Step();
+        press(can.transform.position);
         for (int i = 0; i < 3; i++)
         {
             Assert.False(can.mony.activeSelf);
@@ -305,8 +305,7 @@ public class QuestionTests : World
         {
             for (int i = 0; i < 3; i++)
             {
-                Engine.Press(screen(udder.transform.position));
-                Engine.Step();
+                press(udder.transform.position);
                 Assert.Equal(i % 2 == 0, udder.l.activeSelf);
                 Assert.Equal(i % 2 == 1, udder.r.activeSelf);
                 Engine.Release();

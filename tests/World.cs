@@ -92,11 +92,16 @@ public class World : IDisposable
 
     public static Vector3 screen(Vector3 world) => Camera.main.WorldToScreenPoint(world);
 
-    public static void tap(Component c) => tap(c.transform.position);
-    public static void tap(Vector3 at)
+    public static void press(Vector3 at)
     {
         Engine.Press(screen(at));
         Engine.Step();
+    }
+
+    public static void tap(Component c) => tap(c.transform.position);
+    public static void tap(Vector3 at)
+    {
+        press(at);
         Engine.Release();
         Engine.Step();
     }
@@ -104,8 +109,7 @@ public class World : IDisposable
     // Press on the item, drag it onto the point, hold there a few frames, release.
     public static void drop(Component item, Vector3 at)
     {
-        Engine.Press(screen(item.transform.position));
-        Engine.Step();
+        press(item.transform.position);
         Engine.Move(screen(at));
         Engine.Run(0.1f);
         Engine.Release();
