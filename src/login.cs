@@ -23,7 +23,6 @@ public class login : MonoBehaviour
         if (numrnd == 0)
         {
             numrnd = secure_range(1000, 9999);
-            PlayerPrefs.SetInt("numrnd", numrnd);
         }
     }
 

@@ -21,16 +21,9 @@ public class login_cod : MonoBehaviour
     }
    public  void logincod()
     {
-          int num_cod = PlayerPrefs.GetInt("numrnd");
-            if(cod.text==num_cod.ToString())
-                {
-                    loading.SetActive(true);
-                    number_ = PlayerPrefs.GetString("number");
-                    
-
-                    SceneManager.LoadScene(lev);
-                    loading.SetActive(false);
-                }
+        loading.SetActive(true);
+        number_ = PlayerPrefs.GetString("number");
+        StartCoroutine(send_information(cod.text, number_));
 
     }
     IEnumerator send_information(string  cod,string  number)

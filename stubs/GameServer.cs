@@ -1,7 +1,7 @@
 // Stand-in for the game's web server (www.game-studio.example, www.kidsquiz.example), which WWW asks
-// in process. It answers by page and keeps its state for the run: the SMS codes sent, the products on
-// sale, the discount codes and the payments. It is a billing stand-in: nothing is paid and no code
-// exists unless the host's own call (a test's) records it.
+// in process. It answers by page and keeps its state for the run: the SMS codes sent (and checks the
+// one typed), the products on sale, the discount codes and the payments. It is a billing stand-in:
+// nothing is paid and no code exists unless the host's own call (a test's) records it.
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
@@ -39,6 +39,8 @@ public static class GameServer
                 Console.WriteLine($"SMS to {parts[0]}: {parts[1]}");
                 inbox[parts[0]] = parts[1];
                 return "0";
+            case "/sms/logincod.php":
+                return inbox.TryGetValue(parts[1], out var sent) && sent == parts[0] ? "ha" : "na";
             case "/sms/delcod.php":
                 inbox.Remove(parts[0]);
                 return "0";

@@ -23,9 +23,6 @@ public class AccountTests : World
     {
         var form = add<login>();
         Engine.Step();
-        int code = PlayerPrefs.GetInt("numrnd");
-        Assert.InRange(code, 1000, 9998);
-
         form.loginuser();
         Assert.Equal(Fa.faConvert("اطلاعات درست وارد کنید"), form.txtmsg.text);
         Assert.True(form.msg_.isPlaying);
@@ -44,7 +41,8 @@ public class AccountTests : World
         form.number_.text = "9121234567";
         form.loginuser();
         Engine.Step();
-        Assert.Equal(code.ToString(), GameServer.inbox[phone]);
+        Assert.InRange(int.Parse(GameServer.inbox[phone]), 1000, 9998);
+        Assert.Equal(0, PlayerPrefs.GetInt("numrnd"));
         Assert.Equal(phone, PlayerPrefs.GetString("number"));
         Assert.True(form.entercod.activeSelf);
         Assert.False(form.loading.activeSelf);
@@ -60,10 +58,15 @@ public class AccountTests : World
         logged_in();
         var form = add<login_cod>();
         form.lev = "lev";
-        form.cod.text = "1";
-        form.logincod();
-        Engine.Step();
-        Assert.Equal("", Engine.scene_name);
+        // Neither a wrong code nor one the player stored for himself opens the game.
+        PlayerPrefs.SetInt("numrnd", 1111);
+        foreach (var wrong in new[] { "1", "1111" })
+        {
+            form.cod.text = wrong;
+            form.logincod();
+            Engine.Step();
+            Assert.Equal("", Engine.scene_name);
+        }
         form.cod.text = GameServer.inbox[phone];
         form.logincod();
         Engine.Step();
