@@ -245,6 +245,9 @@ public class clean_ : MonoBehaviour
     void Start()
     {
        
+        count_mos = 0;
+        count_mostatil = 0;
+        count_circle = 0;
         oldPos = transform.position;
     }
 

@@ -143,6 +143,7 @@ public class coli_kolah_1_11 : MonoBehaviour
     {
         // The start position that dely snaps back to.
         oldPos = transform.position;
+        count_ = 0;
     }
 
     // Update is called once per frame

@@ -105,6 +105,7 @@ public class khorak_ : MonoBehaviour
     }
     void Start()
     {
+        count_ = 0;
         oldPos = transform.position;
         temp_khorak.a = 0;
     }

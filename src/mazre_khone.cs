@@ -102,6 +102,7 @@ public class mazre_khone : MonoBehaviour
     }
     void Start()
     {
+        count_ = 0;
         oldPos = transform.position;
     }
     void Update()

@@ -157,6 +157,7 @@ public class morghsoal : MonoBehaviour
         // Overwrites the shared "tedad" with 10 on every start, replacing any value random_want or
         // shotedadkala stored.
         CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("tedad",10);
+        count_ = 0;
         oldPos = transform.position;
     }
 

@@ -20,7 +20,8 @@ public class q1_m : MonoBehaviour {
     public GameObject animlasl;
     public GameObject khalee;
     /// <summary>
-    /// Shared drop count for the current question. It is reset to 0 when the question ends.
+    /// Shared drop count for the current question. It is reset to 0 when a question starts and
+    /// when it ends.
     /// </summary>
     public static int count_;
     /// <summary>
@@ -193,6 +194,7 @@ public class q1_m : MonoBehaviour {
     // Start is called before the first frame update
     void Start()
     {
+        count_ = 0;
         if (name_soal == "mazre")
         {
             // One less than the stored quantity, because the last drop is the one taken when

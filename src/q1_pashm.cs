@@ -141,6 +141,7 @@ public class q1_pashm : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        count_ = 0;
         oldPos = transform.position;
         // One less than the stored quantity, because the last drop happens when count_ equals
         // tedad.

@@ -21,6 +21,7 @@ public class shiradd : MonoBehaviour
     public void Start()
     {
         z = 2;
+        countshir = 0;
         tedadshir = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("tedad");
         oldPos = shir.transform.position;
     }

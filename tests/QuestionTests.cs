@@ -32,6 +32,7 @@ public class QuestionTests : World
     [Fact]
     public void J13_counting_question()
     {
+        q1_m.count_ = 1; // as a question left half-way leaves it
         ObscuredPrefs.SetInt("tedad", 3);
         var items = line_up<q1_m>(3, q => (q.name_soal, q.lev_soal, q.count_soal) = ("mazre", "end", "akhar"));
         items[0].soal.SetActive(true);
@@ -89,6 +90,7 @@ public class QuestionTests : World
     [Fact]
     public void J14_eggs_question()
     {
+        morghsoal.count_ = 2; // as a question left half-way leaves it
         var eggs = line_up<morghsoal>(4, m => m.tedad = 3);
         Engine.Step();
         Assert.Equal(10, ObscuredPrefs.GetInt("tedad"));
@@ -106,6 +108,7 @@ public class QuestionTests : World
     [Fact]
     public void J15_wool_question()
     {
+        q1_pashm.count_ = 2; // as a question left half-way leaves it
         ObscuredPrefs.SetInt("tedad", 4);
         var wool = line_up<q1_pashm>(4, _ => { });
         Engine.Step();
@@ -124,6 +127,7 @@ public class QuestionTests : World
     [Fact]
     public void J16_farm_house_question()
     {
+        mazre_khone.count_ = 1; // as a question left half-way leaves it
         var sheep = line_up<mazre_khone>(3, m => (m.tedad, m.lev_soal, m.count_soal) = (2, "end", "akhar"));
         Engine.Step();
         for (int i = 0; i < 3; i++)
@@ -141,6 +145,7 @@ public class QuestionTests : World
     [Fact]
     public void J17_colours()
     {
+        coli_kolah_1_11.count_ = 1; // as a question left half-way leaves it
         var colours = line_up<coli_kolah_1_11>(2, c => (c.tedad, c.colors_) = (1, "red"));
         colours[1].colors_ = "orang";
         Engine.Step();
@@ -172,6 +177,7 @@ public class QuestionTests : World
     [Fact]
     public void J18_cleaning_and_shearing()
     {
+        clean_.count_mos = 6; // as a question left half-way leaves it
         var tool = draggable<clean_>();
         (tool.name_, tool.lev_soal) = ("ghachee", "end");
         foreach (var g in new[] { tool.khalee, tool.khalee_2, tool.khalee_3, tool.brush_ }) g.AddComponent<SpriteRenderer>();
@@ -211,6 +217,7 @@ public class QuestionTests : World
     [Fact]
     public void J19_feeding()
     {
+        khorak_.count_ = 2; // as a question left half-way leaves it
         var food = draggable<khorak_>();
         var mouths = new[] { "mos", "mostatil", "circle" }.Select((tag, i) => thing(tag, -2 + 4 * i, 2, tag)).ToArray();
         (food.colis_mos, food.colis_mostatil, food.colis_circle) = (mouths[0], mouths[1], mouths[2]);
@@ -296,6 +303,7 @@ public class QuestionTests : World
     [Fact]
     public void J22_milking()
     {
+        shiradd.countshir = 2; // as the last milking left it
         ObscuredPrefs.SetInt("tedad", 2);
         var udder = collide(add<shiradd>(0, -2));
         udder.shirm.transform.position = new Vector3(0, 0.25f);
