@@ -94,9 +94,9 @@ public class khorak_ : MonoBehaviour
         coli = 1;
         try
         {
-            colis_mos.SetActive(true);
-            colis_mostatil.SetActive(true);
-            colis_circle.SetActive(true);
+            if (colis_mos != null) colis_mos.SetActive(true);
+            if (colis_mostatil != null) colis_mostatil.SetActive(true);
+            if (colis_circle != null) colis_circle.SetActive(true);
         }
         catch
         {
@@ -113,9 +113,10 @@ public class khorak_ : MonoBehaviour
     {
         try
         {
-            colis_mos.SetActive(false);
-            colis_mostatil.SetActive(false);
-            colis_circle.SetActive(false);
+            // A fed mouth's collider is gone; the others are still switched.
+            if (colis_mos != null) colis_mos.SetActive(false);
+            if (colis_mostatil != null) colis_mostatil.SetActive(false);
+            if (colis_circle != null) colis_circle.SetActive(false);
         }
         catch
         {

@@ -225,7 +225,13 @@ public class QuestionTests : World
         var eating = new[] { food.kh_mos, food.kh_mostatil, food.kh_circle };
         for (int i = 0; i < 3; i++)
         {
-            drop(food, mouths[i].transform.position);
+            // Held over a mouth, the food feeds nothing, even once a mouth is gone; the release does.
+            press(food.transform.position);
+            Engine.Move(screen(mouths[i].transform.position));
+            Engine.Run(0.1f);
+            Assert.False(eating[i].activeSelf);
+            Engine.Release();
+            Engine.Step();
             Assert.True(eating[i].activeSelf);
             Assert.True(food.ok_.isPlaying);
             Assert.Equal(i == 2, food.tashvigh.isPlaying);
