@@ -14,6 +14,7 @@ public class FarmTests : World
         var player = add<charecter_move>(0, 0, body);
         (player.walk, player.idel) = ("walk", "idel");
         var wall = collide(add<StopWall>(30, 0));
+        thing("bird", 30, 0); // resting at the wall, which only the player may stop
         add<camra_ctrl>(on: Camera.main.gameObject).boobee = player.transform;
         var back = add<BachgroundMove>();
         back.speed = 0.5f;
