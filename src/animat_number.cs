@@ -12,6 +12,7 @@ public class animat_number : MonoBehaviour
     // Start is called before the first frame update  
     void Start()
     {
+        tempcolor = GetComponent<Renderer>().material.color;
         tempcolor.a = 1;
 
     }

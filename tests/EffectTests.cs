@@ -83,6 +83,7 @@ public class EffectTests : World
         Engine.Run(10 / 60f);
         Assert.Equal(1, number.transform.position.y, 3);
         Assert.Equal(0.9f, number.GetComponent<Renderer>().material.color.a, 3);
+        Assert.Equal(1, number.GetComponent<Renderer>().material.color.r); // fades in its own colour
         Assert.True(start.anim.isPlaying);
         Assert.Equal(1, box.bx.size.x);
         Engine.Run(0.2f);
