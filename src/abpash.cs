@@ -77,6 +77,7 @@ public class abpash : MonoBehaviour
 
     private void OnMouseUp()
     {
+        coli = 0;
 
         StartCoroutine(dely());
         kaf.SetActive(false);

@@ -70,7 +70,7 @@ public class scrolrectscript : MonoBehaviour
         if(Input.GetMouseButtonUp(0))
         {
             mousdown = false;
-            butondown = false;
+            butonup = false;
             return;
         }
         scrolrect.horizontalNormalizedPosition += 0.01f;
