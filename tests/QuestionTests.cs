@@ -40,9 +40,7 @@ public class QuestionTests : World
         Engine.Step();
 
         // Held on the target, nothing counts; only the release does.
-        press(items[0].transform.position);
-        Engine.Move(screen(target));
-        Engine.Run(0.5f);
+        hold(items[0], target, 0.5f);
         Assert.False(items[0].n1.isPlaying);
         Assert.Equal(0, q1_m.count_);
         Engine.Release();
@@ -226,9 +224,7 @@ public class QuestionTests : World
         for (int i = 0; i < 3; i++)
         {
             // Held over a mouth, the food feeds nothing, even once a mouth is gone; the release does.
-            press(food.transform.position);
-            Engine.Move(screen(mouths[i].transform.position));
-            Engine.Run(0.1f);
+            hold(food, mouths[i].transform.position);
             Assert.False(eating[i].activeSelf);
             Engine.Release();
             Engine.Step();

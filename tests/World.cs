@@ -106,12 +106,18 @@ public class World : IDisposable
         Engine.Step();
     }
 
-    // Press on the item, drag it onto the point, hold there a few frames, release.
-    public static void drop(Component item, Vector3 at)
+    // Press on the item, drag it onto the point and hold it there for a while.
+    public static void hold(Component item, Vector3 at, float seconds = 0.1f)
     {
         press(item.transform.position);
         Engine.Move(screen(at));
-        Engine.Run(0.1f);
+        Engine.Run(seconds);
+    }
+
+    // The same, then release.
+    public static void drop(Component item, Vector3 at)
+    {
+        hold(item, at);
         Engine.Release();
         Engine.Step();
     }
