@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using y3;
 using System.Text;
 using System.Security.Cryptography;
 public class login_cod : MonoBehaviour

@@ -1,4 +1,0 @@
-// Stand-in for the namespace y3, which login_cod imports and calls nothing from: declared, empty.
-namespace y3
-{
-}
