@@ -47,7 +47,7 @@ public class clean_ : MonoBehaviour
             {
                 // Praise and reward only on the last level.
                 tashvigh.Play();
-                GameObject tas = Instantiate(efecttrue, soal.transform.position, Quaternion.identity);
+                Instantiate(efecttrue, soal.transform.position, Quaternion.identity);
                 mony.SetActive(true);
             }
             cup++;

@@ -50,7 +50,7 @@ public class morghsoal : MonoBehaviour
         {
 
             ok_.Play();
-            GameObject clone = Instantiate(efecttrue, transform.position, Quaternion.identity);
+            Instantiate(efecttrue, transform.position, Quaternion.identity);
             Destroy(this.gameObject);
 
             count_++;
@@ -67,10 +67,10 @@ public class morghsoal : MonoBehaviour
         {
     
             ok_.Play();
-            GameObject clone = Instantiate(efecttrue, transform.position, Quaternion.identity);
+            Instantiate(efecttrue, transform.position, Quaternion.identity);
 
 
-            GameObject sol= Instantiate(gol, soal.transform.position, Quaternion.identity);
+            Instantiate(gol, soal.transform.position, Quaternion.identity);
             tashvigh.Play();
 
 

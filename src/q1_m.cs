@@ -73,7 +73,7 @@ public class q1_m : MonoBehaviour {
         {
               
                ok_.Play();
-            GameObject clone = Instantiate(efecttrue, transform.position, Quaternion.identity);
+            Instantiate(efecttrue, transform.position, Quaternion.identity);
             // Destroy takes effect at the end of the frame, so the lines below still run.
             Destroy(this.gameObject);
      
@@ -90,20 +90,20 @@ public class q1_m : MonoBehaviour {
         {
            
             ok_.Play();
-            GameObject clone = Instantiate(efecttrue, transform.position, Quaternion.identity);
+            Instantiate(efecttrue, transform.position, Quaternion.identity);
 
                 // On the farm question, praise and reward come only on the last level. Other
                 // questions always get them.
                 if (name_soal == "mazre" && lev_soal=="end")
                 {
-                    GameObject sol = Instantiate(gol, soal.transform.position, Quaternion.identity);
+                    Instantiate(gol, soal.transform.position, Quaternion.identity);
                     tashvigh.Play();
                     mony.SetActive(true);
 
                 }
                 else if (name_soal != "mazre")
                 {
-                    GameObject sol = Instantiate(gol, soal.transform.position, Quaternion.identity);
+                    Instantiate(gol, soal.transform.position, Quaternion.identity);
                      tashvigh.Play();
                      mony.SetActive(true);
 
@@ -228,7 +228,7 @@ public class q1_m : MonoBehaviour {
                 n2.Stop();
                 n3.Stop();
                 n1.Play();
-                GameObject e1 = Instantiate(efn_1, posatino_efnum.transform.position, Quaternion.identity);
+                Instantiate(efn_1, posatino_efnum.transform.position, Quaternion.identity);
                 break;
             case 2:
                 n4.Stop();
@@ -236,21 +236,21 @@ public class q1_m : MonoBehaviour {
              
                 n3.Stop();
                n2.Play();
-                GameObject e2 = Instantiate(efn_2, posatino_efnum.transform.position, Quaternion.identity);
+                Instantiate(efn_2, posatino_efnum.transform.position, Quaternion.identity);
                 break;
             case 3:
                 n3.Stop();
                 n2.Stop();
                 n1.Stop();
                n3.Play();
-                GameObject e3 = Instantiate(efn_3, posatino_efnum.transform.position, Quaternion.identity);
+                Instantiate(efn_3, posatino_efnum.transform.position, Quaternion.identity);
                 break;
             case 4:
                 n2.Stop();
                 n1.Stop();
                n3.Stop();
                 n4.Play();
-                GameObject e4 = Instantiate(efn_4, posatino_efnum.transform.position, Quaternion.identity);
+                Instantiate(efn_4, posatino_efnum.transform.position, Quaternion.identity);
                 break;
             case 5:
                 n2.Stop();
@@ -258,7 +258,7 @@ public class q1_m : MonoBehaviour {
              n3.Stop();
              n4.Stop();
                 n5.Play();
-                GameObject e5 = Instantiate(efn_5, posatino_efnum.transform.position, Quaternion.identity);
+                Instantiate(efn_5, posatino_efnum.transform.position, Quaternion.identity);
                 break;
             case 6:
                 n2.Stop();
@@ -267,7 +267,7 @@ public class q1_m : MonoBehaviour {
              n4.Stop();
              n5.Stop();
                 n6.Play();
-                GameObject e6 = Instantiate(efn_6, posatino_efnum.transform.position, Quaternion.identity);
+                Instantiate(efn_6, posatino_efnum.transform.position, Quaternion.identity);
                 break;
             case 7:
                 n2.Stop();
@@ -277,7 +277,7 @@ public class q1_m : MonoBehaviour {
              n5.Stop();
                n6.Stop();
                 n7.Play();
-                GameObject e7 = Instantiate(efn_7, posatino_efnum.transform.position, Quaternion.identity);
+                Instantiate(efn_7, posatino_efnum.transform.position, Quaternion.identity);
                 break;
             case 8:
                 n2.Stop();
@@ -288,7 +288,7 @@ public class q1_m : MonoBehaviour {
                n6.Stop();
              n7.Stop();
                 n8.Play();
-                GameObject e8 = Instantiate(efn_8, posatino_efnum.transform.position, Quaternion.identity);
+                Instantiate(efn_8, posatino_efnum.transform.position, Quaternion.identity);
                 break;
             case 9:
                 n2.Stop();
@@ -300,7 +300,7 @@ public class q1_m : MonoBehaviour {
              n7.Stop();
              n8.Stop();
                 n9.Play();
-                GameObject e9 = Instantiate(efn_9, posatino_efnum.transform.position, Quaternion.identity);
+                Instantiate(efn_9, posatino_efnum.transform.position, Quaternion.identity);
                 break;
         }
     }

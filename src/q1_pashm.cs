@@ -44,7 +44,7 @@ public class q1_pashm : MonoBehaviour
         {
 
             ok_.Play();
-            GameObject clone = Instantiate(efecttrue, transform.position, Quaternion.identity);
+            Instantiate(efecttrue, transform.position, Quaternion.identity);
             Destroy(this.gameObject);
 
             count_++;
@@ -60,7 +60,7 @@ public class q1_pashm : MonoBehaviour
         {
     
             ok_.Play();
-            GameObject clone = Instantiate(efecttrue, transform.position, Quaternion.identity);
+            Instantiate(efecttrue, transform.position, Quaternion.identity);
 
            
 
@@ -100,7 +100,7 @@ public class q1_pashm : MonoBehaviour
     {
 
         yield return new WaitForSeconds(1.1f);
-        GameObject sol = Instantiate(gol, soal.transform.position, Quaternion.identity);
+        Instantiate(gol, soal.transform.position, Quaternion.identity);
         tashvigh.Play();
         Destroy(soal, 3);
         Destroy(mane, 1.3f);
