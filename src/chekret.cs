@@ -16,7 +16,7 @@ public class chekret : MonoBehaviour
     }
     public void copycod()
     {
-        GUIUtility.systemCopyBuffer = SystemInfo.deviceUniqueIdentifier.ToString();
+        GUIUtility.systemCopyBuffer = SystemInfo.deviceUniqueIdentifier;
     }
     void Start()
     {
@@ -33,14 +33,13 @@ public class chekret : MonoBehaviour
     IEnumerator maret(string name, string number, string iddevice)
     {
         string urlb = "https://www.game-studio.example/boobi/ret.php?namepos=";
-        WWW www25 = new WWW(urlb + name + ";" + number + ";" + iddevice);
-        yield return www25;
-        if (!string.IsNullOrEmpty(www25.text))
+        WWW www = new WWW(urlb + name + ";" + number + ";" + iddevice);
+        yield return www;
+        if (!string.IsNullOrEmpty(www.text))
         {
-            print(www25.text);
+            print(www.text);
         }
-        string date = www25.text;
-        items = date.Split(';');
+        items = www.text.Split(';');
         if (items[0] == "nanertesh")
         {
             print("nanertesh");

@@ -45,14 +45,13 @@ public class chektakhfif : MonoBehaviour
     IEnumerator checktakhfif_(string name)
     {
         string urlb = "https://www.game-studio.example/user/userdowoom/showtkhfif.php?mahsool=";
-        WWW www25 = new WWW(urlb + name);
-        yield return www25;
-        if (!string.IsNullOrEmpty(www25.text))
+        WWW www = new WWW(urlb + name);
+        yield return www;
+        if (!string.IsNullOrEmpty(www.text))
         {
-            print(www25.text);
+            print(www.text);
         }
-        string date = www25.text;
-        items = date.Split(';');
+        items = www.text.Split(';');
         if (items[0] == "nanertesh")
         {
             yield break;
@@ -115,14 +114,13 @@ public class chektakhfif : MonoBehaviour
     IEnumerator maret(string name, string number, string iddevice)
     {
         string urlb = "https://www.game-studio.example/boobi/ret.php?namepos=";
-        WWW www25 = new WWW(urlb + name + ";" + number + ";" + iddevice);
-        yield return www25;
-        if (!string.IsNullOrEmpty(www25.text))
+        WWW www = new WWW(urlb + name + ";" + number + ";" + iddevice);
+        yield return www;
+        if (!string.IsNullOrEmpty(www.text))
         {
-            print(www25.text);
+            print(www.text);
         }
-        string date = www25.text;
-        items = date.Split(';');
+        items = www.text.Split(';');
         if (items[0] == "nanertesh")
         {
             print("nanertesh");
@@ -144,14 +142,14 @@ public class chektakhfif : MonoBehaviour
         }
 
     }
-    string getvaludata(string date, string index)
+    string getvaludata(string data, string key)
     {
-        string s2 = date.Substring(date.IndexOf(index) + index.Length);
-        if (s2.Contains("/"))
+        string value = data.Substring(data.IndexOf(key) + key.Length);
+        if (value.Contains("/"))
         {
-            s2 = s2.Remove(s2.IndexOf("/"));
+            value = value.Remove(value.IndexOf("/"));
 
         }
-        return s2;
+        return value;
     }
 }

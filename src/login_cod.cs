@@ -27,9 +27,7 @@ public class login_cod : MonoBehaviour
     }
     IEnumerator send_information(string  cod,string  number)
     {
-        string temp = url + cod+";"+number+";";
-        
-        WWW www = new WWW(temp);
+        WWW www = new WWW(url + cod+";"+number+";");
         yield return www;
         if (www.text == "ha")
         {

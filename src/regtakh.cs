@@ -40,15 +40,14 @@ public class regtakh : MonoBehaviour
         {
           
             print(www.text);
-            string CopyMessage = www.text;
-            items = CopyMessage.Split(new char[] { ';' });
+            items = www.text.Split(';');
           
             if (codt != "")
             {
                 if (getvaludata(items[0], "codt") != "" && (Convert.ToInt32(getvaludata(items[0], "count"))> 0&&Convert.ToInt32(getvaludata(items[0], "how"))!=100))
                 {
                     double persent_ = Convert.ToDouble(getvaludata(items[0], "how"));
-                    double pric = Convert.ToDouble( chektakhfif.amounsend);
+                    double pric = chektakhfif.amounsend;
                     string per = ((persent_ / 100) * pric).ToString();
                     double _price= pric - Convert.ToDouble(per);
                     
@@ -90,14 +89,14 @@ public class regtakh : MonoBehaviour
     {
         
     }
-    string getvaludata(string date, string index)
+    string getvaludata(string data, string key)
     {
-        string items = date.Substring(date.IndexOf(index)+index.Length);
+        string value = data.Substring(data.IndexOf(key)+key.Length);
 
-        if (items.Contains("/"))
+        if (value.Contains("/"))
         {
-            items = items.Remove(items.IndexOf("/"));
+            value = value.Remove(value.IndexOf("/"));
         }
-        return items;
+        return value;
     }
 }
