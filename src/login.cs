@@ -43,8 +43,7 @@ public class login : MonoBehaviour
         if (Application.internetReachability == NetworkReachability.NotReachable)
         {
             msg_.Play();
-            txtmsg.text = "اینترنت متصل نیست";
-            txtmsg.text = System.Collections.Fa.faConvert(txtmsg.text);
+            txtmsg.text = System.Collections.Fa.faConvert("اینترنت متصل نیست");
         }
         else if (number_.text != "")
         {
@@ -60,8 +59,7 @@ public class login : MonoBehaviour
         }
         else
         {
-            txtmsg.text = "اطلاعات درست وارد کنید";
-            txtmsg.text = System.Collections.Fa.faConvert(txtmsg.text);
+            txtmsg.text = System.Collections.Fa.faConvert("اطلاعات درست وارد کنید");
             msg_.Play();
         }
     }
@@ -82,8 +80,7 @@ public class login : MonoBehaviour
         else
         {
             loading.SetActive(false);
-            txtmsg.text = "دوباره سعی کن";
-            txtmsg.text = System.Collections.Fa.faConvert(txtmsg.text);
+            txtmsg.text = System.Collections.Fa.faConvert("دوباره سعی کن");
             msg_.Play();
 
         }

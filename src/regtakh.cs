@@ -51,20 +51,17 @@ public class regtakh : MonoBehaviour
                     string per = ((persent_ / 100) * pric).ToString();
                     double _price= pric - Convert.ToDouble(per);
                     
-                    showtakhfif.text ="تخفیف"+persent_.ToString()+"درصدقیمت نهایی  "+_price.ToString()+"تومان";
-                    showtakhfif.text = Fa.faConvert(showtakhfif.text);
+                    showtakhfif.text = Fa.faConvert("تخفیف"+persent_.ToString()+"درصدقیمت نهایی  "+_price.ToString()+"تومان");
                 }
                 else if (getvaludata(items[0], "codt")=="" && Convert.ToInt32(getvaludata(items[0], "count")) <= 0&&Convert.ToInt32(getvaludata(items[0], "how") )!= 100)
                 {
-                    showtakhfif.text = "کد تخفیف موجود نیست";
-                    showtakhfif.text = Fa.faConvert(showtakhfif.text);
+                    showtakhfif.text = Fa.faConvert("کد تخفیف موجود نیست");
                 }
                 else if (getvaludata(items[0], "codt") != "" && (Convert.ToInt32(getvaludata(items[0], "count")) > 0 && Convert.ToInt32(getvaludata(items[0], "how")) == 100))
                 {
 
-                    showtakhfif.text = "خرید انجام شد کل مراحل باز است";
+                    showtakhfif.text = Fa.faConvert("خرید انجام شد کل مراحل باز است");
                     StartCoroutine( updtakhfif(codt));
-                    showtakhfif.text = Fa.faConvert(showtakhfif.text);
                     sucses[0].SetActive(false);
                     sucses[1].SetActive(false);
                     sucses[2].SetActive(false);
