@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using CodeStage.AntiCheat.ObscuredTypes;
 
 public class back_koja : MonoBehaviour
 {
@@ -21,12 +22,12 @@ public class back_koja : MonoBehaviour
               
         yield return new WaitForSeconds(time_); 
 
-        if (CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetString("koja")== "mzrea")
+        if (ObscuredPrefs.GetString("koja")== "mzrea")
         {
             SceneManager.LoadScene(lev);
         }
         
-        else if (CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetString("koja")== "khodesh")
+        else if (ObscuredPrefs.GetString("koja")== "khodesh")
         {
             SceneManager.LoadScene(lev_main);
         }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>
 /// Each enabled copy pulls gholab_m back to start_. On arrival, one more fish is counted in the
@@ -30,7 +31,7 @@ public class enabel_mahee : MonoBehaviour
         // next visit reads it again.
         if (tekrar==0)
         {
-            tedead_ = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("tedad");
+            tedead_ = ObscuredPrefs.GetInt("tedad");
             tekrar++;
         }
     }

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using CodeStage.AntiCheat.ObscuredTypes;
 
 public class go_kala : MonoBehaviour
 {
@@ -25,9 +26,9 @@ public class go_kala : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         // After 0.5 s the target scene comes from "kala". Setting "koja" to "mzrea" makes
         // back_koja return to its lev.
-        lev= CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetString("kala");
+        lev= ObscuredPrefs.GetString("kala");
 
-        CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString("koja", "mzrea");
+        ObscuredPrefs.SetString("koja", "mzrea");
 
         SceneManager.LoadScene(lev);
     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
+using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>
 /// Counting item like q1_m, but tedad comes from the Inspector. The reward appears as soon as the
@@ -156,7 +157,7 @@ public class morghsoal : MonoBehaviour
 
         // Overwrites the shared "tedad" with 10 on every start, replacing any value random_want or
         // shotedadkala stored.
-        CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("tedad",10);
+        ObscuredPrefs.SetInt("tedad",10);
         count_ = 0;
         oldPos = transform.position;
     }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using CodeStage.AntiCheat.ObscuredTypes;
 
 public class pil_hayvan : MonoBehaviour
 {
@@ -8,7 +9,7 @@ public class pil_hayvan : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        tedat_=CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("tedad");
+        tedat_=ObscuredPrefs.GetInt("tedad");
 
         // Shows the first "tedad" entries; 0 shows none. The array needs at least that many
         // entries.

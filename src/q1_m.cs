@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
+using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>
 /// Draggable answer item. Drop counts live in statics shared by every instance, so all items of one
@@ -199,7 +200,7 @@ public class q1_m : MonoBehaviour {
         {
             // One less than the stored quantity, because the last drop is the one taken when
             // count_ equals tedad. Stored 3 gives tedad 2 and three drops.
-            tedad = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("tedad")-1;
+            tedad = ObscuredPrefs.GetInt("tedad")-1;
         }
         
         oldPos = transform.position;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
+using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>
 /// Drop-counting item like q1_m, without spoken numbers. The reward always shows.
@@ -145,7 +146,7 @@ public class q1_pashm : MonoBehaviour
         oldPos = transform.position;
         // One less than the stored quantity, because the last drop happens when count_ equals
         // tedad.
-        tedad = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("tedad")-1;
+        tedad = ObscuredPrefs.GetInt("tedad")-1;
     }
 
     // Update is called once per frame

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using CodeStage.AntiCheat.ObscuredTypes;
 /// <summary>
 /// Picks this round's animal, product and quantity, and stores them in ObscuredPrefs where the
 /// counting scripts read "tedad".
@@ -48,7 +49,7 @@ public class random_want : MonoBehaviour
 
         // The stored name is still the previous round's here, so the reroll keeps the same animal
         // from coming up twice in a row.
-        if (CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetString("hayvan") == h)
+        if (ObscuredPrefs.GetString("hayvan") == h)
         {
             tabe_hayvan();
         }
@@ -80,7 +81,7 @@ public class random_want : MonoBehaviour
 
         }
         // Same reroll for products, so consecutive rounds do not repeat one.
-        if (CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetString("kala") == k)
+        if (ObscuredPrefs.GetString("kala") == k)
         {
             tabe_kala();
         }
@@ -96,27 +97,27 @@ public class random_want : MonoBehaviour
 
             case 1:
                 hayvan[0].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString("hayvan", "gorbe");
+                ObscuredPrefs.SetString("hayvan", "gorbe");
                 break;
             case 2:
                 hayvan[1].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString("hayvan", "khargosh");
+                ObscuredPrefs.SetString("hayvan", "khargosh");
                 break;
             case 3:
                 hayvan[2].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString("hayvan", "dog");
+                ObscuredPrefs.SetString("hayvan", "dog");
                 break;
             case 4:
                 hayvan[3].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString("hayvan", "dasb");
+                ObscuredPrefs.SetString("hayvan", "dasb");
                 break;
             case 5:
                 hayvan[4].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString("hayvan", "gav");
+                ObscuredPrefs.SetString("hayvan", "gav");
                 break;
             case 6:
                 hayvan[5].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString("hayvan", "khros");
+                ObscuredPrefs.SetString("hayvan", "khros");
                 break;
 
         }
@@ -126,29 +127,29 @@ public class random_want : MonoBehaviour
 
             case 1:
                 kala[0].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString("kala", "tokhm");
+                ObscuredPrefs.SetString("kala", "tokhm");
                 // count_tedad is an exclusive cap. 10 allows quantities 1 to 9, while shir's 5
                 // allows only 1 to 4.
                 count_tedad = 10; 
                 break;
             case 2:
                 kala[1].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString("kala", "pashm");
+                ObscuredPrefs.SetString("kala", "pashm");
                 count_tedad = 10;
                 break;
             case 3:
                 kala[2].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString("kala", "shir");
+                ObscuredPrefs.SetString("kala", "shir");
                 count_tedad = 5;
                 break;
             case 4:
                 kala[3].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString("kala", "sib");
+                ObscuredPrefs.SetString("kala", "sib");
                 count_tedad = 8;
                 break;
             case 5:
                 kala[4].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString("kala", "mahee");
+                ObscuredPrefs.SetString("kala", "mahee");
                 count_tedad =8;
                 break;
             case 6:
@@ -163,39 +164,39 @@ public class random_want : MonoBehaviour
 
             case 1:
                 tedad[0].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("tedad", 1);
+                ObscuredPrefs.SetInt("tedad", 1);
                 break;
             case 2:
                 tedad[1].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("tedad", 2);
+                ObscuredPrefs.SetInt("tedad", 2);
                 break;
             case 3:
                 tedad[2].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("tedad", 3);
+                ObscuredPrefs.SetInt("tedad", 3);
                 break;
             case 4:
                 tedad[3].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("tedad", 4);
+                ObscuredPrefs.SetInt("tedad", 4);
                 break;
             case 5:
                 tedad[4].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("tedad", 5);
+                ObscuredPrefs.SetInt("tedad", 5);
                 break;
             case 6:
                 tedad[5].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("tedad", 6);
+                ObscuredPrefs.SetInt("tedad", 6);
                 break;
             case 7:
                 tedad[6].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("tedad", 7);
+                ObscuredPrefs.SetInt("tedad", 7);
                 break;
             case 8:
                 tedad[7].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("tedad", 8);
+                ObscuredPrefs.SetInt("tedad", 8);
                 break;
             case 9:
                 tedad[8].SetActive(true);
-                CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("tedad", 9);
+                ObscuredPrefs.SetInt("tedad", 9);
                 break;
         }
     }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>
 /// Milking tap. Each tap below shirm raises shir and swaps l/r; a tap above shirm counts one
@@ -22,7 +23,7 @@ public class shiradd : MonoBehaviour
     {
         z = 2;
         countshir = 0;
-        tedadshir = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("tedad");
+        tedadshir = ObscuredPrefs.GetInt("tedad");
         oldPos = shir.transform.position;
     }
   private void OnMouseDown()

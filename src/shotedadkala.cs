@@ -1,4 +1,5 @@
 using UnityEngine;
+using CodeStage.AntiCheat.ObscuredTypes;
 
 public class shotedadkala : MonoBehaviour
 {
@@ -13,14 +14,14 @@ public class shotedadkala : MonoBehaviour
         // "koja" picks the source. "mzrea" reuses the quantity from random_want. "khodesh" rolls 1
         // to count_random - 1 and stores it so drop scripts read the same number. Any other value
         // leaves 0 and shows nothing.
-        if(CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetString("koja")=="mzrea")
+        if(ObscuredPrefs.GetString("koja")=="mzrea")
         {
-            tedat_ = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("tedad");
+            tedat_ = ObscuredPrefs.GetInt("tedad");
         }
-        else if(CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetString("koja")=="khodesh")
+        else if(ObscuredPrefs.GetString("koja")=="khodesh")
         {
             tedat_ = Random.Range(1, count_random);
-            CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("tedad", tedat_);
+            ObscuredPrefs.SetInt("tedad", tedat_);
         }
        // Shows the first tedat_ items, so tedad needs at least that many entries.
        for(int a = 0;a < tedat_;a++)
