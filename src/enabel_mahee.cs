@@ -20,7 +20,7 @@ public class enabel_mahee : MonoBehaviour
     void OnEnable()
     {
         gholabsound.Play();
-        iTween.MoveTo(gholab_m.gameObject, iTween.Hash("position", start_.transform.position, "time", 2f, "easetype", iTween.EaseType.easeInOutSine));
+        iTween.MoveTo(gholab_m, iTween.Hash("position", start_.transform.position, "time", 2f, "easetype", iTween.EaseType.easeInOutSine));
     }
 
 

@@ -28,7 +28,7 @@ public class gholab_ : MonoBehaviour
             gholabsound.Play();
             
             lev_ = 1;
-            iTween.MoveTo(gholab_m.gameObject, iTween.Hash("position", transform.position, "time", 2f, "easetype", iTween.EaseType.easeInOutSine));
+            iTween.MoveTo(gholab_m, iTween.Hash("position", transform.position, "time", 2f, "easetype", iTween.EaseType.easeInOutSine));
         }
            
       

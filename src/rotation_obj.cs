@@ -5,7 +5,7 @@ public class rotation_obj : MonoBehaviour
     public int a;
    public void spin()
     {
-        this.gameObject.transform.Rotate(0, 0, a * Time.deltaTime);
+        transform.Rotate(0, 0, a * Time.deltaTime);
     }
     // Update is called once per frame
     void Update()
