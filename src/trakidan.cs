@@ -73,7 +73,7 @@ public class trakidan : MonoBehaviour
     }
     public void sound_color(string name_)
     {
-        #region text_to_string
+        #region name_to_color
         
         
          switch (name_)
@@ -125,7 +125,7 @@ public class trakidan : MonoBehaviour
                 {
                     brown.Play();
                     n_color = GetComponent<SpriteRenderer>().color;
-                    ; break;
+                    break;
                 }
            
 
